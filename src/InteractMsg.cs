@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class InteractMsg : MonoBehaviour, IFActioner
+{
+    public int idMessage = 0;
+	public string customMsg;
+	private bool turnedOn = false;
+	
+	/// <summary>
+	/// Looks up idMessage through the shared TextItems.txt slot and shows it in the message box.
+	/// </summary>
+	public void wigoAction()
+	{
+		TextItems.txt.setId(idMessage);
+
+		MsgText.msg.show ( TextItems.txt.text);
+		turnedOn =! turnedOn;
+    }
+}
