@@ -33,12 +33,8 @@ public class RingBell : MonoBehaviour, IFActioner {
 
 	public void wigoAction ()
 	{
-		if(WigoGame.puzLvl == 9) {
-			// Sequence holds at most three tones; further rings still sound but are not recorded.
-			if(ObjListener.sequence.Length >= 3) {
-				return;
-			}
-			
+		// Sequence holds at most three tones; further rings still sound but are not recorded.
+		if(WigoGame.puzLvl == 9 && ObjListener.sequence.Length < 3) {
 			// Strong, middle and weak add 3, 2, 1; the flags are checked in that order if more
 			// than one is set.
 			if(isStrong) {

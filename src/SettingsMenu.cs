@@ -345,10 +345,10 @@ public class SettingsMenu : MonoBehaviour
 	{
 		// A value of 1 blocks music; any other value is treated as unblocked and becomes 1.
 		int snd = WigoGame.getBlockMusic();
-		if (snd==0)
-			WigoGame.setBlockMusic(1);
-		else
+		if (snd==1)
 			WigoGame.setBlockMusic(0);
+		else
+			WigoGame.setBlockMusic(1);
 		refreshMusic();
 		// Labels are rebuilt so the On/Off suffix follows the new setting.
 		refreshLang ();
