@@ -48,14 +48,7 @@ static class Scenes
 		Music(Obj("bgMusic"), "titleMusic").playOnAwake = true;
 		Music(Obj("InsideMusic"), "insideMusic").gameObject.AddComponent<InsideMusic>();
 		Obj("Utils").AddComponent<Utils>();
-		GameObject settings = Obj("SettingsMenu");
-		settings.AddComponent<SettingsMenu>();
-		Tex("GUIMnuBg", settings, 60, 80);
-		foreach (string option in new[] { "GUILanguage", "GUIMusic", "GUISound", "GUIBack" })
-		{
-			Tex(option, settings, 50, 12);
-			Txt(option + "Txt", settings, 7);
-		}
+		Menu(Obj("SettingsMenu").AddComponent<SettingsMenu>().gameObject, "GUIMnuBg", "GUILanguage", "GUIMusic", "GUISound", "GUIBack");
 		if (WigoGame.isDemo)
 		{
 			Txt("DemoLabel", null, 6).gameObject.AddComponent<DemoLabel>();
@@ -100,14 +93,7 @@ static class Scenes
 		Tex("msgBg", msg, 150, 22);
 		Tex("msgArrow", msg, 8, 8);
 		Txt("msgText", msg, 7);
-		GameObject pause = Obj("PauseMenu");
-		pause.AddComponent<PauseMenu>();
-		Tex("mnuBg", pause, 60, 80);
-		foreach (string option in new[] { "mnuContinue", "mnuRetry", "mnuBooks", "mnuQuit" })
-		{
-			Tex(option, pause, 50, 12);
-			Txt(option + "Txt", pause, 7);
-		}
+		Menu(Obj("PauseMenu").AddComponent<PauseMenu>().gameObject, "mnuBg", "mnuContinue", "mnuRetry", "mnuBooks", "mnuQuit");
 		GameObject books = Obj("BooksMenu");
 		books.AddComponent<BooksMenu>();
 		Tex("booksBg", books, 100, 80);
@@ -191,6 +177,17 @@ static class Scenes
 		Tex("arrow", main, 8, 8);
 		Txt("title", main, 8);
 		Txt("mainText", main, 7);
+	}
+
+	/// <summary>A menu's background, then each option's texture and label.</summary>
+	static void Menu(GameObject menu, string background, params string[] options)
+	{
+		Tex(background, menu, 60, 80);
+		foreach (string option in options)
+		{
+			Tex(option, menu, 50, 12);
+			Txt(option + "Txt", menu, 7);
+		}
 	}
 
 	static RingBell Bell(string name, float x, float y)
