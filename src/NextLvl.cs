@@ -62,6 +62,7 @@ public class NextLvl : MonoBehaviour {
 		// cameraChangeTime. With both at 0.5 the player camera returns about one second after
 		// show().
 		if(time2Show >= showTime && showExit) {
+			anim.SetBool("appear",false);
 			backCamera = true;
 			showExit = false;
 		}

@@ -1,6 +1,6 @@
 using UnityEngine;
 /// <summary>
-/// Toggle that swaps between two sprites; always starts off.
+/// Toggle that swaps between two sprites; starts as turnedOn is set.
 /// </summary>
 public class Turner : MonoBehaviour, IFActioner
 {
@@ -12,7 +12,7 @@ public class Turner : MonoBehaviour, IFActioner
 	// Use this for initialization
 	void Start () {
 		this.srend = this.GetComponent<SpriteRenderer>();
-		srend.sprite = this.off;
+		this.turnOjb (this.turnedOn);
 	}
 
 	public void turnOjb(bool _turn) {

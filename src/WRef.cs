@@ -50,6 +50,7 @@ public class WRef : MonoBehaviour {
 	}
 	
 	private void resetMove () {
+		movement = new Vector2(0f, 0f);
 		rigidbody2D.velocity = new Vector2(0f, 0f);
 		checkRefPos ();
 		actioned = false;

@@ -13,7 +13,8 @@ public class ControlTests
 	[Fact]
 	public void ActingOnABookShowsItsLineUntilATap()
 	{
-		string output = Host.Play(Host.Data("lvl=1"), Host.Continue + "tap actionButton; wait 0.5; screen; tap msgBg; screen");
+		// Stepping up to just short of the book afterwards does not bring its line back.
+		string output = Host.Play(Host.Data("lvl=1"), Host.Continue + "tap actionButton; wait 0.5; screen; tap msgBg; screen; wait 0.2; hold aR 0.12; wait 0.3; screen");
 		Assert.Contains("texture msgBg", output);
 		Assert.Contains("text msgText: Every floor hides a way up.", output);
 		Assert.DoesNotContain("msg", Host.After(output, "sound coin"));

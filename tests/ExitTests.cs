@@ -12,7 +12,7 @@ public class ExitTests
 		Assert.DoesNotContain("sprite exit", output.Split("sprite lever")[0]);
 		Assert.Contains("sprite exit at (6.4, 4.0) appear\ncamera exitCamera at (6.3, 4.0)", output);
 		Assert.Contains("sprite exit at (6.4, 4.0) appear\ncamera exitCamera at (6.5, 4.0)", output);
-		Assert.Contains("sprite exit at (6.4, 4.0) appear\ncamera wigoCamera at (0.0, 0.0)", output);
+		Assert.Contains("sprite exit at (6.4, 4.0)\ncamera wigoCamera at (0.0, 0.0)", output);
 		Assert.Contains("sound lader1\nscene lvl02\n", output);
 		Assert.Contains("lvl=2", Host.Prefs(data));
 		Assert.Contains("scene lvl02", Host.Play(data, Host.Continue));
