@@ -247,17 +247,17 @@ public class NextLvl : MonoBehaviour {
 			// Set before the lookups so the scene change still happens if the figures are not
 			// found.
 			warpSound = true;
-			GameObject x1= GameObject.Find("wife1");
-			GameObject x2= GameObject.Find("gurl1");
-			if(x1 == null) {
+			GameObject wife= GameObject.Find("wife1");
+			GameObject girl= GameObject.Find("gurl1");
+			if(wife == null) {
 				return;
 			}
-			if(x2 == null) {
+			if(girl == null) {
 				return;
 			}
 			WigoController.wigo.renderer.enabled = false;
-			x1.renderer.enabled = false;
-			x2.renderer.enabled = false;
+			wife.renderer.enabled = false;
+			girl.renderer.enabled = false;
 		}
 	}
 }

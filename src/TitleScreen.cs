@@ -39,7 +39,7 @@ public class TitleScreen : MonoBehaviour
     bool showed2;
     bool showed3;
 
-    float cludMoveX = 0.3f;
+    float cloudMoveX = 0.3f;
     Transform cloud1;
     Transform cloud2;
     Transform cloud3;
@@ -474,12 +474,12 @@ public class TitleScreen : MonoBehaviour
         if ( _trans == null)
             return;
 
-        float max = cludMoveX;
+        float max = cloudMoveX;
 
         if ( !_toRight)
             max *= -1;
 
-        // With cludMoveX 0.3 and _toRight false, phase 1 puts the cloud at default - 0.3 and phase
+        // With cloudMoveX 0.3 and _toRight false, phase 1 puts the cloud at default - 0.3 and phase
         // 2 at default + 0.3. The phases alternate 1, 2, 1 in successive windows.
         if (Time.fixedTime % 0.5f < 0.2f ) {
             if ( animCnt == 1)

@@ -12,10 +12,10 @@ public class Turner : MonoBehaviour, IFActioner
 	// Use this for initialization
 	void Start () {
 		this.srend = this.GetComponent<SpriteRenderer>();
-		this.turnOjb (this.turnedOn);
+		this.turnObj (this.turnedOn);
 	}
 
-	public void turnOjb(bool _turn) {
+	public void turnObj(bool _turn) {
 		turnedOn = _turn;
 		if(this.turnedOn) {
 			srend.sprite = this.on;
@@ -27,7 +27,7 @@ public class Turner : MonoBehaviour, IFActioner
 	public void wigoAction ()
 	{
 		turnedOn = !this.turnedOn;
-		this.turnOjb (this.turnedOn);
+		this.turnObj (this.turnedOn);
 	}
 	
 }

@@ -14,7 +14,7 @@ public class TurnerAnim : MonoBehaviour, IFActioner
 		this.anim = this.gameObject.GetComponent<Animator> ();
 	}
 	
-	public void turnOjb(bool _turn) {
+	public void turnObj(bool _turn) {
 		turnedOn = _turn;
 		this.anim.SetBool("isOn",turnedOn);
 	}
@@ -25,7 +25,7 @@ public class TurnerAnim : MonoBehaviour, IFActioner
 			return;
 		}
 		turnedOn = !this.turnedOn;
-		this.turnOjb (this.turnedOn);
+		this.turnObj (this.turnedOn);
 	}
 	
 }
