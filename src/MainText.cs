@@ -144,8 +144,7 @@ public class MainText : MonoBehaviour
 	{
 		float h,h2,h3,w,x,ax,y;
 		
-		var v1 = bg.pixelInset;
-		h = v1.height;
+		h = bg.pixelInset.height;
 		w = bg.pixelInset.width;
 		x = Screen.width / 2 - w / 2;
 		

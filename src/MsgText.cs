@@ -34,8 +34,7 @@ public class MsgText : MonoBehaviour
 		float h,h2,w,x,ax,y;
 		Vector2 vpos;
 		
-		var v1 = bg.pixelInset;
-		h = v1.height;
+		h = bg.pixelInset.height;
 		w = bg.pixelInset.width;
 		x = Screen.width / 2 - w / 2;
 		// Centred on three quarters of the screen height; for a 800-pixel screen and h 100, y is

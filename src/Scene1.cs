@@ -18,11 +18,6 @@ public class Scene1 : MonoBehaviour
 	void Start () 
 	{
 
-        string lvlNumStr = string.Empty;
-		if ( currentLvl < 10)
-			lvlNumStr = "0";
-		lvlNumStr = lvlNumStr + currentLvl;
-
         setLvlName();
 
 

@@ -78,20 +78,16 @@ public class SettingsMenu : MonoBehaviour
 		refreshMusic();
 		
 		float gsh,gsw,gsx,gsy,gsa;
-		var v1 = mnuBg.pixelInset;
-		gsh = v1.height;
-		var v2 = mnuBg.pixelInset;
-		gsw = v2.width;
+		gsh = mnuBg.pixelInset.height;
+		gsw = mnuBg.pixelInset.width;
 		// Integer division on Screen.width; on a 1025-pixel screen the centre is taken as 512.
 		gsx = Screen.width / 2 - gsw / 2;
 		gsy = Screen.height / 2 - gsh / 2;
 		mnuBg.pixelInset = 	new Rect (gsx,gsy,gsw,gsh);
 		gsa = gsh;
 		
-		var v3 = mnuL.pixelInset;
-		gsh = v3.height;
-		var v4 = mnuL.pixelInset;
-		gsw = v4.width;
+		gsh = mnuL.pixelInset.height;
+		gsw = mnuL.pixelInset.width;
 		gsx = Screen.width / 2 - gsw / 2;
 		// The first option sits three quarters of the background height above the background's
 		// bottom; e.g. background at y 100, height 400 puts Language at 400.
@@ -109,17 +105,13 @@ public class SettingsMenu : MonoBehaviour
 		// Labels are anchored at the horizontal screen centre and the vertical middle of their
 		// button.
 		gsx = Screen.width / 2;
-		var v5 = mnuL.pixelInset;
-		gsy = v5.y + mnuL.pixelInset.height / 2;
+		gsy = mnuL.pixelInset.y + mnuL.pixelInset.height / 2;
 		mnuLTxt.pixelOffset = new Vector2 (gsx,gsy);
-		var v6 = mnuM.pixelInset;
-		gsy = v6.y + mnuM.pixelInset.height / 2;
+		gsy = mnuM.pixelInset.y + mnuM.pixelInset.height / 2;
 		mnuMTxt.pixelOffset = new Vector2 (gsx,gsy);
-		var v7 = mnuS.pixelInset;
-		gsy = v7.y + mnuS.pixelInset.height / 2;
+		gsy = mnuS.pixelInset.y + mnuS.pixelInset.height / 2;
 		mnuSTxt.pixelOffset = new Vector2 (gsx,gsy);
-		var v8 = mnuB.pixelInset;
-		gsy = v8.y + mnuB.pixelInset.height / 2;
+		gsy = mnuB.pixelInset.y + mnuB.pixelInset.height / 2;
 		mnuBTxt.pixelOffset = new Vector2 (gsx,gsy);
 		
 		selected = opt.oLanguage;

@@ -51,7 +51,7 @@ public class Utils : MonoBehaviour {
 				den = Screen.width;
 		// Scales against the shorter screen side with 337 as the design size: size 20 on a
 		// 674-pixel side gives 40.
-		return Mathf.RoundToInt (_fontSize * den / 337f + 0f);
+		return Mathf.RoundToInt (_fontSize * den / 337f);
 	}
 
 	public static void Blink(GUIText _guiText, bool _blink, bool _state) {
@@ -94,9 +94,9 @@ public class Utils : MonoBehaviour {
 		foreach(GUITexture gui2d in guiTextures) {
 			// Height follows the screen-to-design ratio and width keeps the aspect ratio; a zero
 			// inset height makes the ratio undefined.
-			newHeight = (float)gui2d.pixelInset.height * (float)Screen.height / (float)designHeight;
-			resRatio = (float)newHeight / (float)gui2d.pixelInset.height;
-			newWidth = (float)gui2d.pixelInset.width * resRatio;
+			newHeight = gui2d.pixelInset.height * Screen.height / designHeight;
+			resRatio = newHeight / gui2d.pixelInset.height;
+			newWidth = gui2d.pixelInset.width * resRatio;
 			gui2d.pixelInset = new Rect(gui2d.pixelInset.x, gui2d.pixelInset.y, newWidth, newHeight);
 		}
 	}

@@ -66,7 +66,7 @@ public class WRef : MonoBehaviour {
 	}
 	
 	private void checkRefPos () {
-		Vector2 dirWigo = (Vector2)WigoController.wigo.transform.position;
+		Vector2 dirWigo = WigoController.wigo.transform.position;
 		this.transform.position = dirWigo;
 	}
 
