@@ -40,10 +40,9 @@ public class MainText : MonoBehaviour
 		
 		gTitle.text = title;
 		
-		// Sized against a fixed 128 rather than the screen height used by the other panels.
 		Utils.ResizeGUITexturesInGroup(
 			gameObject, 
-			128);
+			WigoGame.scrHeight);
 		
 		gTitle.fontSize = Utils.ScaledFontSize (gTitle.fontSize);
 		mText.fontSize = Utils.ScaledFontSize (mText.fontSize);

@@ -36,9 +36,9 @@ public class TextElements
 	
 	public TextElements()
 	{
-		// The parameterless constructor, which XmlSerializer uses, starts with 40 default entries:
-		// id 0, not viewed.
-		Texts = new TextItem[40];
+		// The parameterless constructor, which XmlSerializer uses, starts with totalTexts default
+		// entries: id 0, not viewed.
+		Texts = new TextItem[WigoGame.totalTexts];
 	}
 	
 	public TextElements(int _tot)
