@@ -124,13 +124,13 @@ public class PauseMenu : MonoBehaviour
 		Color white = Color.white;
 		
 		if(!WigoGame.deviceMode) {
-			bool b1up = false;
-			bool b1down = false;
-			b1up = Input.GetKeyUp (KeyCode.UpArrow);
-			b1down = Input.GetKeyUp (KeyCode.DownArrow);
+			bool arrowUp = false;
+			bool arrowDown = false;
+			arrowUp = Input.GetKeyUp (KeyCode.UpArrow);
+			arrowDown = Input.GetKeyUp (KeyCode.DownArrow);
 			
 			// Down and up arrows wrap around the four options.
-			if(b1down) {
+			if(arrowDown) {
 				if(selected == opt.oContinue) {
 					selected = opt.oRetry;
 				}
@@ -145,7 +145,7 @@ public class PauseMenu : MonoBehaviour
 				}
 			}
 			
-			if(b1up) {
+			if(arrowUp) {
 				if(selected == opt.oContinue) {
 					selected = opt.oQuit;
 				}
